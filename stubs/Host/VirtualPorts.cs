@@ -20,8 +20,11 @@ namespace Host
         /// </summary>
         public event Action<string, byte[]> Received;
 
+        public ServoStandIn Servo { get; private set; }
+
         public VirtualPorts()
         {
+            Servo = new ServoStandIn(reply => _queue.Add(Tuple.Create("COM3", reply)));
             new Thread(Deliver) { IsBackground = true, Name = "VirtualPorts" }.Start();
         }
 
@@ -51,7 +54,7 @@ namespace Host
         }
 
         /// <summary>
-        /// Writes to an open port: COM1 and COM2 pass the bytes to each other.
+        /// Writes to an open port: COM1 and COM2 pass the bytes to each other, COM3 to the servo.
         /// </summary>
         public void Write(string port, byte[] data)
         {
@@ -60,6 +63,7 @@ namespace Host
             {
                 case "COM1": _queue.Add(Tuple.Create("COM2", data)); break;
                 case "COM2": _queue.Add(Tuple.Create("COM1", data)); break;
+                case "COM3": Servo.Write(data); break;
             }
         }
 

@@ -1,0 +1,86 @@
+namespace JaltaVik.PwmAI.Protocol
+{
+    /// <summary>
+    /// The servo's type as it reports it; Unavailable (UNKNOWN) when no servo answers with one.
+    /// </summary>
+    public enum ServoType : byte
+    {
+        Unavailable = 0,
+        UNKNOWN = 0,
+        STANDARD_180 = 1,
+        STANDARD_270 = 2,
+        STANDARD_360 = 3,
+        HEAVY_DUTY_180 = 4,
+        HEAVY_DUTY_360 = 5
+    }
+
+    /// <summary>
+    /// What a CommandRun value means: a pulse width (Pwm, also called Puluse) or a position.
+    /// </summary>
+    public enum ServoCommandMode : byte
+    {
+        Pwm = 0,
+        Puluse = 0,
+        Position = 1
+    }
+
+    /// <summary>
+    /// The command bytes of the wire format; a reply carries the command of its request.
+    /// </summary>
+    public enum ServoCommand : byte
+    {
+        TransmissionModeSetting = 0x01,
+        GetInfo = 0x02,
+        Link = 0x03,
+        ReadRam = 0x04,
+        WriteParameters = 0x05,
+        CommandMode = 0x06,
+        CommandRun = 0x07
+    }
+
+    /// <summary>
+    /// Frame: FF FF cmd len payload[len] sum, sum = low byte of ~(cmd + len + payload bytes).
+    /// </summary>
+    public static class Frame
+    {
+        public const byte Header = 0xFF;
+
+        public static byte CheckSum(byte command, byte[] payload)
+        {
+            int sum = command + payload.Length;
+            foreach (byte b in payload) sum += b;
+            return (byte)~sum;
+        }
+
+        public static byte[] Build(byte command, params byte[] payload)
+        {
+            var frame = new byte[payload.Length + 5];
+            frame[0] = Header;
+            frame[1] = Header;
+            frame[2] = command;
+            frame[3] = (byte)payload.Length;
+            payload.CopyTo(frame, 4);
+            frame[frame.Length - 1] = CheckSum(command, payload);
+            return frame;
+        }
+    }
+
+    /// <summary>
+    /// Converts the servo's temperature ADC reading to whole degrees and back (one linear scale).
+    /// </summary>
+    public static class TemperatureConverter
+    {
+        const int AdcAtZeroDegree = 2700;
+        const int AdcPerDegree = 20;
+
+        public static int AdcToDegree(int adc)
+        {
+            return (int)System.Math.Round((AdcAtZeroDegree - adc) / (double)AdcPerDegree);
+        }
+
+        public static int DegreeToAdc(int degree)
+        {
+            return AdcAtZeroDegree - degree * AdcPerDegree;
+        }
+    }
+}
