@@ -50,7 +50,7 @@ namespace JaltaVik.Tests
             var end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (!Ui(condition))
             {
-                Assert.True(DateTime.Now < end, "timed out waiting");
+                Assert.True(DateTime.Now < end, "timed out waiting; open: " + Ui(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Text))));
                 Thread.Sleep(20);
             }
         }

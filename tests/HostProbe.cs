@@ -46,11 +46,7 @@ namespace JaltaVik.Tests
                     var monitor = host.Plugins.Single(p => p.Name == "SerialMonitor");
                     if (encoding != null)
                         ((Settings)monitor.Settings).DefautByteEncoding = (ByteEncodingType)Enum.Parse(typeof(ByteEncodingType), encoding);
-                    var ports = (ToolStripMenuItem)host.MainMenuStrip.Items[0];
-                    var com1 = (ToolStripMenuItem)ports.DropDownItems["COM1"];
-                    ports.ShowDropDown();
-                    com1.ShowDropDown();
-                    com1.DropDownItems[0].PerformClick();
+                    host.InvokeClient(typeof(SerialMonitorView).FullName, "COM1");
                     var doc = host.MdiChildren.OfType<DockContent>().Single();
                     var view = (SerialMonitorView)doc.Controls[0];
                     string start = HostFixture.Field<ToolStripButton>(view, "_btnStart").Text;

@@ -91,12 +91,12 @@ namespace ColorSlider
         protected override void OnMouseDown(MouseEventArgs e)
         {
             Focus();
+            base.OnMouseDown(e);
             if (e.Button == MouseButtons.Left)
             {
                 _dragging = true;
                 SetFromX(e.X);
             }
-            base.OnMouseDown(e);
         }
 
         protected override void OnMouseMove(MouseEventArgs e)

@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using JaltaVik.PwmAI.Console;
+using JaltaVik.PwmAI.Protocol;
+using LanmeTra.Develop.UI.Controls;
+using PluginCore;
+using PluginCore.Managers;
+using Xunit;
+
+namespace JaltaVik.Tests
+{
+    [Collection("Host")]
+    public class PwmAIConsoleTests : IDisposable
+    {
+        readonly HostFixture _host;
+
+        public PwmAIConsoleTests(HostFixture host)
+        {
+            _host = host;
+        }
+
+        public void Dispose()
+        {
+            _host.Ui(() => { foreach (var f in _host.Host.MdiChildren) { var v = f.Controls[0] as PwmAIConsoleView; if (v != null) v.IsModified = false; } });
+            _host.CloseAll();
+        }
+
+        static T F<T>(object owner, string name) => HostFixture.Field<T>(owner, name);
+
+        PwmAIConsoleView OpenAndStart()
+        {
+            _host.ClickPortMenu("COM3", "PWM AI Console");
+            _host.WaitUntil(() => _host.Document("COM3-PWM AI Console") != null);
+            var doc = _host.Document("COM3-PWM AI Console");
+            var view = _host.Ui(() => (PwmAIConsoleView)doc.Controls[0]);
+            Click(view, "_btnStart");
+            _host.WaitUntil(() => F<ToolStripButton>(view, "_btnStop").Enabled);
+            return view;
+        }
+
+        void Click(PwmAIConsoleView view, string name) => _host.Ui(() => F<ToolStripItem>(view, name).PerformClick());
+
+        IParameterInputer Field(PwmAIConsoleView view, string name) =>
+            _host.Ui(() => F<Dictionary<string, IParameterInputer>>(F<ServoParameterPad>(view, "_servoParameterPad"), "_parameterFields")[name]);
+
+        void Read(PwmAIConsoleView view)
+        {
+            Click(view, "_btnReadParameters");
+            _host.WaitUntil(() => Field(view, "MaxPulseWidth").IsRemoteValueAvailable);
+        }
+
+        [Fact]
+        public void StartStopAndAClosedPortShowsTheServoOffline()
+        {
+            var view = OpenAndStart();
+            Assert.True(_host.Host.Ports.IsOpen("COM3"));
+            Read(view);
+            Click(view, "_btnStop");
+            _host.WaitUntil(() => F<ToolStripButton>(view, "_btnStart").Enabled);
+            Assert.False(_host.Host.Ports.IsOpen("COM3"));
+            Assert.False(_host.Ui(() => Field(view, "MaxPulseWidth").IsRemoteValueAvailable));
+        }
+
+        [Fact]
+        public void ReadParametersLinksAndShowsTheServo()
+        {
+            var view = OpenAndStart();
+            var pad = _host.Ui(() => F<ServoParameterPad>(view, "_servoParameterPad"));
+            _host.Ui(() => Field(view, "MaxPulseWidth").LocalValue = 2000);
+            _host.Host.Ports.Servo.Type = ServoType.STANDARD_270;
+            Read(view);
+            Assert.Equal("Servo type: Standard 270°", _host.Ui(() => F<Label>(pad, "_lblServoType").Text));
+            Assert.Equal("Version: 2.10", _host.Ui(() => F<Label>(pad, "_lblServoVersion").Text));
+            Assert.Equal(2500, Field(view, "MaxPulseWidth").RemoteValue);
+            // The first read fills the local side too.
+            Assert.Equal(2500, Field(view, "MaxPulseWidth").LocalValue);
+            Assert.True(view.IsServoLinked);
+            _host.Host.Ports.Servo.Type = ServoType.STANDARD_180;
+        }
+
+        [Fact]
+        public void WriteParametersKeepsTheServoTuningAndReadsBack()
+        {
+            var view = OpenAndStart();
+            Read(view);
+            var servo = _host.Host.Ports.Servo;
+            var before = ServoParameter.FromBytes(servo.Block);
+            _host.Ui(() => Field(view, "MaxPulseWidth").Value = 2400);
+            Assert.True(_host.Ui(() => view.IsModified));
+            Assert.True(_host.Ui(() => F<ToolStripMenuItem>(view, "_mnuSaveProject").Enabled));
+            Click(view, "_btnWriteParameters");
+            _host.WaitUntil(() => ServoParameter.FromBytes(servo.Block).MaxPulseWidth == 2400);
+            _host.WaitUntil(() => Field(view, "MaxPulseWidth").RemoteValue == 2400);
+            var after = ServoParameter.FromBytes(servo.Block);
+            Assert.Equal(before.Kp, after.Kp);
+            Assert.Equal(before.MaxAdc, after.MaxAdc);
+            Assert.Equal(before.Reserved5664, after.Reserved5664);
+            servo.Write(Frame.Build(0x05, before.ToBytes()));
+        }
+
+        [Fact]
+        public void ControlModeRunsTheServoFromTheSliders()
+        {
+            var view = OpenAndStart();
+            Read(view);
+            var motion = _host.Ui(() => F<ServoMotionControl>(view, "_servoMotionControl"));
+            Assert.False(_host.Ui(() => motion.Enabled));
+            Click(view, "_btnControlMode");
+            _host.WaitUntil(() => motion.Enabled);
+            Assert.True(_host.Host.Ports.Servo.IsCommandMode);
+            var pulse = _host.Ui(() => F<ColorSlider.ColorSlider>(motion, "_trackBarPulse"));
+            // Not real-time: the value goes out when the slider is released.
+            var mouse = new MouseEventArgs(MouseButtons.Left, 1, 40, 10, 0);
+            foreach (var handler in new[] { "OnMouseDown", "OnMouseUp" })
+                _host.Ui(() => typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(pulse, new object[] { mouse }));
+            int sent = _host.Ui(() => pulse.Value);
+            Assert.NotEqual(1500, sent);
+            _host.WaitUntil(() => _host.Host.Ports.Servo.CommandRunValue == sent);
+            Assert.Equal(ServoCommandMode.Pwm, _host.Host.Ports.Servo.CommandRunMode);
+            Click(view, "_btnControlMode");
+            _host.WaitUntil(() => !motion.Enabled);
+            Assert.False(_host.Host.Ports.Servo.IsCommandMode);
+        }
+
+        [Fact]
+        public void OpenedProjectFillsTheLocalSide()
+        {
+            var view = OpenAndStart();
+            string path = Path.GetTempFileName();
+            try
+            {
+                var project = new ServoParameterProject();
+                project.ParameterSet.MinPulseWidth = 700;
+                project.Save(path);
+                _host.Ui(() => view.OpenProject(path));
+                Assert.Equal(700, Field(view, "MinPulseWidth").LocalValue);
+                Assert.False(_host.Ui(() => F<ToolStripMenuItem>(view, "_mnuSaveProject").Enabled));
+                _host.Ui(() => Field(view, "MinPulseWidth").Value = 800);
+                _host.Ui(() => view.SaveProject());
+                Assert.Equal(800, LanmeTra.Xml.XmlFile.Load<ServoParameterProject>(path).ParameterSet.MinPulseWidth);
+                Assert.False(_host.Ui(() => view.IsModified));
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
+        public void SettingsApplyToOpenConsoles()
+        {
+            var view = OpenAndStart();
+            var plugin = _host.Host.Plugins.Single(p => p.Name == "PwmAIConsole");
+            var settings = (JaltaVik.PwmAI.Console.Settings)plugin.Settings;
+            settings.IsControlModeRealTime = true;
+            settings.RealTimeInterval = 200;
+            // What the host does when its Settings dialog closes.
+            _host.Ui(() => EventManager.DispatchEvent(_host.Host, new NotifyEvent(EventType.Settings)));
+            Assert.True(_host.Ui(() => view.IsControlModeRealTime));
+            Assert.Equal(200, _host.Ui(() => view.RealTimeInterval));
+            settings.IsControlModeRealTime = false;
+            settings.RealTimeInterval = 50;
+        }
+    }
+}
