@@ -72,8 +72,10 @@ namespace Host
             foreach (var item in _queue.GetConsumingEnumerable())
             {
                 Thread.Sleep(5);
-                if (IsOpen(item.Item1))
-                    Received?.Invoke(item.Item1, item.Item2);
+                if (!IsOpen(item.Item1)) continue;
+                // A handler that fails must not stop the port, as it would not stop a real one.
+                try { Received?.Invoke(item.Item1, item.Item2); }
+                catch (Exception e) { Console.Error.WriteLine(e); }
             }
         }
     }
