@@ -58,26 +58,8 @@ namespace JaltaVik.PwmAI.Protocol
         public void AppendData(byte[] data)
         {
             _buffer.AddRange(data);
-            while (_buffer.Count >= 5)
-            {
-                if (_buffer[0] != Frame.Header || _buffer[1] != Frame.Header)
-                {
-                    _buffer.RemoveAt(0);
-                    continue;
-                }
-                int length = _buffer[3];
-                if (_buffer.Count < length + 5)
-                    return;
-                byte command = _buffer[2];
-                byte[] payload = _buffer.GetRange(4, length).ToArray();
-                if (_buffer[length + 4] != Frame.CheckSum(command, payload))
-                {
-                    _buffer.RemoveAt(0);
-                    continue;
-                }
-                _buffer.RemoveRange(0, length + 5);
+            while (Frame.Take(_buffer, out byte command, out byte[] payload))
                 Dispatch((ServoCommand)command, payload);
-            }
         }
 
         static string VersionText(byte[] payload)

@@ -52,6 +52,34 @@ namespace JaltaVik.PwmAI.Protocol
             return (byte)~sum;
         }
 
+        /// <summary>
+        /// Takes the first valid frame off the buffer's front. Bytes that start no frame and a
+        /// frame whose sum is wrong are dropped; false when no whole frame is there yet.
+        /// </summary>
+        public static bool Take(System.Collections.Generic.List<byte> buffer, out byte command, out byte[] payload)
+        {
+            command = 0;
+            payload = null;
+            while (buffer.Count >= 5)
+            {
+                int length = buffer[3];
+                if (buffer[0] != Header || buffer[1] != Header)
+                {
+                    buffer.RemoveAt(0);
+                    continue;
+                }
+                if (buffer.Count < length + 5)
+                    return false;
+                command = buffer[2];
+                payload = buffer.GetRange(4, length).ToArray();
+                bool valid = buffer[length + 4] == CheckSum(command, payload);
+                buffer.RemoveRange(0, valid ? length + 5 : 1);
+                if (valid)
+                    return true;
+            }
+            return false;
+        }
+
         public static byte[] Build(byte command, params byte[] payload)
         {
             var frame = new byte[payload.Length + 5];

@@ -28,21 +28,8 @@ namespace Host
             lock (_buffer)
             {
                 _buffer.AddRange(data);
-                while (_buffer.Count >= 5)
-                {
-                    int length = _buffer[3];
-                    if (_buffer[0] != Frame.Header || _buffer[1] != Frame.Header)
-                    {
-                        _buffer.RemoveAt(0);
-                        continue;
-                    }
-                    if (_buffer.Count < length + 5) return;
-                    byte command = _buffer[2];
-                    byte[] payload = _buffer.GetRange(4, length).ToArray();
-                    bool valid = _buffer[length + 4] == Frame.CheckSum(command, payload);
-                    _buffer.RemoveRange(0, valid ? length + 5 : 1);
-                    if (valid) Answer((ServoCommand)command, payload);
-                }
+                while (Frame.Take(_buffer, out byte command, out byte[] payload))
+                    Answer((ServoCommand)command, payload);
             }
         }
 
