@@ -1,37 +1,40 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Host;
-using JaltaVik.SerialMonitor;
 using PluginCore.Localization;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace JaltaVik.Tests
 {
     /// <summary>
-    /// Starts a host of its own in a fresh AppDomain (so the plug-ins start anew), opens a COM1
-    /// Serial Monitor and closes the host again, as a user restarting the program would.
+    /// Starts a host of its own in a fresh AppDomain (so the plug-ins start anew), runs a static
+    /// body on its UI thread and closes the host again, as a user restarting the program would.
     /// </summary>
     public class HostProbe : MarshalByRefObject
     {
-        /// <summary>
-        /// Sets the monitor's default encoding when given, then gives the monitor's title, checked
-        /// encoding and Start text.
-        /// </summary>
-        public static string[] Run(string locale, string encoding)
+        public static string[] Run(string locale, Func<MainForm, string, string[]> body, string argument)
         {
             var domain = AppDomain.CreateDomain("probe", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             try
             {
                 var probe = (HostProbe)domain.CreateInstanceAndUnwrap(typeof(HostProbe).Assembly.FullName, typeof(HostProbe).FullName);
-                return probe.RunHere(locale, encoding);
+                return probe.RunHere(locale, body, argument);
             }
             finally { AppDomain.Unload(domain); }
         }
 
-        public string[] RunHere(string locale, string encoding)
+        /// <summary>
+        /// Shows the client's window for the port, as the Ports menu does, and gives its view.
+        /// </summary>
+        public static T Invoke<T>(MainForm host, string port) where T : Control
+        {
+            host.InvokeClient(typeof(T).FullName, port);
+            return (T)host.MdiChildren.OfType<DockContent>().Single(d => d.Controls[0] is T).Controls[0];
+        }
+
+        public string[] RunHere(string locale, Func<MainForm, string, string[]> body, string argument)
         {
             string[] result = null;
             Exception error = null;
@@ -40,20 +43,7 @@ namespace JaltaVik.Tests
                 var host = new MainForm((LocaleVersion)Enum.Parse(typeof(LocaleVersion), locale));
                 host.Shown += (s, e) => host.BeginInvoke((Action)(() =>
                 {
-                    try
-                    {
-                    // The object the Settings dialog's grid edits.
-                    var monitor = host.Plugins.Single(p => p.Name == "SerialMonitor");
-                    if (encoding != null)
-                        ((Settings)monitor.Settings).DefautByteEncoding = (ByteEncodingType)Enum.Parse(typeof(ByteEncodingType), encoding);
-                    host.InvokeClient(typeof(SerialMonitorView).FullName, "COM1");
-                    var doc = host.MdiChildren.OfType<DockContent>().Single();
-                    var view = (SerialMonitorView)doc.Controls[0];
-                    string start = HostFixture.Field<ToolStripButton>(view, "_btnStart").Text;
-                    string checkedItem = new[] { "ASCII", "UTF8", "UTF7", "UTF32", "Unicode", "ANSI" }
-                        .Single(n => HostFixture.Field<ToolStripMenuItem>(view, "_mnuEncoding" + n).Checked);
-                    result = new[] { doc.Text, checkedItem, start };
-                    }
+                    try { result = body(host, argument); }
                     catch (Exception ex) { error = ex; }
                     host.Close();
                 }));

@@ -126,6 +126,78 @@ namespace JaltaVik.Tests
         }
 
         [Fact]
+        public void PositionCommandAfterPulseSwitchesTheCommandMode()
+        {
+            var view = OpenAndStart();
+            Read(view);
+            var motion = _host.Ui(() => F<ServoMotionControl>(view, "_servoMotionControl"));
+            Click(view, "_btnControlMode");
+            _host.WaitUntil(() => motion.Enabled);
+            _host.WaitUntil(() => _host.Host.Ports.Servo.CommandRunValue == 1500);
+            _host.Ui(() => F<RadioButton>(motion, "_rdoRawPosition").PerformClick());
+            Assert.Equal(ServoCommandMode.Position, _host.Ui(() => motion.CommandMode));
+            _host.WaitUntil(() => _host.Host.Ports.Servo.CommandRunMode == ServoCommandMode.Position, 2000);
+            Assert.Equal(2048, _host.Host.Ports.Servo.CommandRunValue);
+            Assert.True(_host.Host.Ports.Servo.IsCommandMode);
+            Click(view, "_btnControlMode");
+            _host.WaitUntil(() => !motion.Enabled);
+        }
+
+        [Fact]
+        public void FetchRestoreExpandAndCollapseActOnAllFields()
+        {
+            var view = OpenAndStart();
+            Read(view);
+            _host.Ui(() => { Field(view, "MaxPulseWidth").LocalValue = 2000; Field(view, "CenterAdc").LocalValue = 2000; });
+            Click(view, "_btnFetchValuesFromRemote");
+            Assert.Equal(2500, Field(view, "MaxPulseWidth").Value);
+            Assert.Equal(2048, Field(view, "CenterAdc").Value);
+            Assert.True(_host.Ui(() => view.IsModified));
+            Click(view, "_btnRestoreValues");
+            Assert.Equal(2000, Field(view, "MaxPulseWidth").Value);
+            Assert.Equal(2000, Field(view, "CenterAdc").Value);
+
+            var groups = _host.Ui(() => F<Dictionary<string, Expander>>(F<ServoParameterPad>(view, "_servoParameterPad"), "_fieldGroup").Values.ToArray());
+            Click(view, "_btnCollapseParameters");
+            Assert.All(groups, g => Assert.False(_host.Ui(() => g.IsExpanded)));
+            // Collapsed groups stack right under each other.
+            Assert.Equal(groups[0].Top + groups[0].Height, _host.Ui(() => groups[1].Top));
+            Click(view, "_btnExpandParameters");
+            Assert.All(groups, g => Assert.True(_host.Ui(() => g.IsExpanded)));
+            Assert.Equal(_host.Ui(() => groups[0].Top + groups[0].Height), _host.Ui(() => groups[1].Top));
+        }
+
+        [Fact]
+        public void NewProjectTakesTheServoValuesAsLocal()
+        {
+            var view = OpenAndStart();
+            Read(view);
+            _host.Ui(() => Field(view, "MinPulseWidth").LocalValue = 900);
+            Click(view, "_btnNewProject");
+            _host.WaitUntil(() => Field(view, "MinPulseWidth").LocalValue == 500);
+            Assert.Equal("", _host.Ui(() => view.ProjectFileName));
+            Assert.False(_host.Ui(() => view.IsModified));
+        }
+
+        [Fact]
+        public void ClosingAModifiedConsoleAsksAndCancelKeepsItOpen()
+        {
+            var view = OpenAndStart();
+            _host.Ui(() => Field(view, "MinPulseWidth").Value = 900);
+            var doc = _host.Document("COM3-PWM AI Console");
+            _host.Host.BeginInvoke((Action)(() => doc.Close()));
+            _host.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Project modified"));
+            _host.Ui(() =>
+            {
+                var box = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Project modified");
+                box.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+            });
+            _host.WaitUntil(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == "Project modified"));
+            Assert.NotNull(_host.Document("COM3-PWM AI Console"));
+            Assert.True(_host.Ui(() => view.IsModified));
+        }
+
+        [Fact]
         public void OpenedProjectFillsTheLocalSide()
         {
             var view = OpenAndStart();
@@ -160,6 +232,60 @@ namespace JaltaVik.Tests
             Assert.Equal(200, _host.Ui(() => view.RealTimeInterval));
             settings.IsControlModeRealTime = false;
             settings.RealTimeInterval = 50;
+        }
+    }
+}
+
+namespace JaltaVik.Tests
+{
+    public class PwmAIConsoleRestartTests
+    {
+        /// <summary>
+        /// Sets the console settings when given ("realtime,interval"), then gives a new COM3
+        /// console's title, Start text, real-time mode and interval, and whether it shows the
+        /// advanced groups.
+        /// </summary>
+        static string[] Console(Host.MainForm host, string settings)
+        {
+            var plugin = (JaltaVik.PwmAI.Console.Settings)host.Plugins.Single(p => p.Name == "PwmAIConsole").Settings;
+            if (settings != null)
+            {
+                plugin.IsControlModeRealTime = bool.Parse(settings.Split(',')[0]);
+                plugin.RealTimeInterval = int.Parse(settings.Split(',')[1]);
+            }
+            var view = HostProbe.Invoke<PwmAIConsoleView>(host, "COM3");
+            var pad = HostFixture.Field<ServoParameterPad>(view, "_servoParameterPad");
+            return new[]
+            {
+                view.Parent.Text, HostFixture.Field<ToolStripButton>(view, "_btnStart").Text,
+                view.IsControlModeRealTime + "," + view.RealTimeInterval,
+                HostFixture.Field<Dictionary<string, Expander>>(pad, "_fieldGroup").Count.ToString()
+            };
+        }
+
+        [Fact]
+        public void SettingsAreKeptAcrossARestart()
+        {
+            Assert.Equal("True,300", HostProbe.Run("en_US", Console, "True,300")[2]);
+            Assert.Equal("True,300", HostProbe.Run("en_US", Console, null)[2]);
+            Assert.Equal("False,50", HostProbe.Run("en_US", Console, "False,50")[2]);
+        }
+
+        [Fact]
+        public void AdvanceFileAddsTheAdcLimitAndControlGroups()
+        {
+            Assert.Equal("8", HostProbe.Run("en_US", Console, null)[3]);
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pwmaiadvance.dat");
+            File.WriteAllText(file, "");
+            try { Assert.Equal("10", HostProbe.Run("en_US", Console, null)[3]); }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void ChineseStartsTheConsoleInChineseAndOtherLocalesFallBackToEnglish()
+        {
+            Assert.Equal(new[] { "COM3-PWM AI 控制台", "启动" }, HostProbe.Run("zh_CN", Console, null).Take(2));
+            Assert.Equal(new[] { "COM3-PWM AI Console", "Start" }, HostProbe.Run("zh_TW", Console, null).Take(2));
         }
     }
 }

@@ -210,19 +210,35 @@ namespace JaltaVik.Tests
 
     public class SerialMonitorRestartTests
     {
+        /// <summary>
+        /// Sets the monitor's default encoding when given, then gives a new COM1 monitor's title,
+        /// checked encoding and Start text.
+        /// </summary>
+        static string[] Monitor(Host.MainForm host, string encoding)
+        {
+            // The object the Settings dialog's grid edits.
+            var settings = (Settings)host.Plugins.Single(p => p.Name == "SerialMonitor").Settings;
+            if (encoding != null)
+                settings.DefautByteEncoding = (ByteEncodingType)Enum.Parse(typeof(ByteEncodingType), encoding);
+            var view = HostProbe.Invoke<SerialMonitorView>(host, "COM1");
+            string checkedItem = new[] { "ASCII", "UTF8", "UTF7", "UTF32", "Unicode", "ANSI" }
+                .Single(n => HostFixture.Field<ToolStripMenuItem>(view, "_mnuEncoding" + n).Checked);
+            return new[] { view.Parent.Text, checkedItem, HostFixture.Field<ToolStripButton>(view, "_btnStart").Text };
+        }
+
         [Fact]
         public void DefaultEncodingAppliesToNewMonitorsAndIsKeptAcrossARestart()
         {
-            Assert.Equal("UTF32", HostProbe.Run("en_US", "UTF32")[1]);
-            Assert.Equal("UTF32", HostProbe.Run("en_US", null)[1]);
-            Assert.Equal("ASCII", HostProbe.Run("en_US", "ASCII")[1]);
+            Assert.Equal("UTF32", HostProbe.Run("en_US", Monitor, "UTF32")[1]);
+            Assert.Equal("UTF32", HostProbe.Run("en_US", Monitor, null)[1]);
+            Assert.Equal("ASCII", HostProbe.Run("en_US", Monitor, "ASCII")[1]);
         }
 
         [Fact]
         public void ChineseLocalesStartTheMonitorInThoseLanguages()
         {
-            Assert.Equal(new[] { "COM1-串口监视器", "ASCII", "启动" }, HostProbe.Run("zh_CN", null));
-            Assert.Equal(new[] { "COM1-串列埠監視器", "ASCII", "啟動" }, HostProbe.Run("zh_TW", null));
+            Assert.Equal(new[] { "COM1-串口监视器", "ASCII", "启动" }, HostProbe.Run("zh_CN", Monitor, null));
+            Assert.Equal(new[] { "COM1-串列埠監視器", "ASCII", "啟動" }, HostProbe.Run("zh_TW", Monitor, null));
         }
     }
 }

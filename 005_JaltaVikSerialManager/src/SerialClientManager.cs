@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using PluginCore;
 using PluginCore.Managers;
 using WeifenLuo.WinFormsUI.Docking;
