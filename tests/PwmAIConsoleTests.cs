@@ -46,6 +46,9 @@ namespace JaltaVik.Tests
         IParameterInputer Field(PwmAIConsoleView view, string name) =>
             _host.Ui(() => F<Dictionary<string, IParameterInputer>>(F<ServoParameterPad>(view, "_servoParameterPad"), "_parameterFields")[name]);
 
+        static void Raise(Control control, string handler, EventArgs e) =>
+            typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { e });
+
         void Read(PwmAIConsoleView view)
         {
             Click(view, "_btnReadParameters");
@@ -88,7 +91,16 @@ namespace JaltaVik.Tests
             Read(view);
             var servo = _host.Host.Ports.Servo;
             var before = ServoParameter.FromBytes(servo.Block);
-            _host.Ui(() => Field(view, "MaxPulseWidth").Value = 2400);
+            // Typed into the number field and ended with Enter, as a user would.
+            _host.Ui(() =>
+            {
+                var editor = F<NumericUpDown>(Field(view, "MaxPulseWidth"), "_editor");
+                Raise(editor, "OnKeyPress", new KeyPressEventArgs('2'));
+                editor.Text = "2400";
+                Raise(editor, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Raise(editor, "OnKeyPress", new KeyPressEventArgs('\r'));
+            });
+            Assert.True(_host.Ui(() => F<ToolStripButton>(view, "_btnWriteParameters").Enabled));
             Assert.True(_host.Ui(() => view.IsModified));
             Assert.True(_host.Ui(() => F<ToolStripMenuItem>(view, "_mnuSaveProject").Enabled));
             Click(view, "_btnWriteParameters");
@@ -115,7 +127,7 @@ namespace JaltaVik.Tests
             // Not real-time: the value goes out when the slider is released.
             var mouse = new MouseEventArgs(MouseButtons.Left, 1, 40, 10, 0);
             foreach (var handler in new[] { "OnMouseDown", "OnMouseUp" })
-                _host.Ui(() => typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(pulse, new object[] { mouse }));
+                _host.Ui(() => Raise(pulse, handler, mouse));
             int sent = _host.Ui(() => pulse.Value);
             Assert.NotEqual(1500, sent);
             _host.WaitUntil(() => _host.Host.Ports.Servo.CommandRunValue == sent);

@@ -23,7 +23,7 @@ namespace LanmeTra.Develop.UI.Controls
         {
             _editor = editor;
             _editor.ValueChanged += (s, e) => Take((int)_editor.Value);
-            _editor.KeyPress += (s, e) => BeginEditing();
+            _editor.KeyPress += (s, e) => { if (e.KeyChar != '\r') BeginEditing(); };
             _editor.Leave += (s, e) => FinishEditing();
             _editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) FinishEditing(); };
         }

@@ -157,8 +157,9 @@ namespace Host
                         var data = (SerialClientRegisterData)de.Data;
                         lock (_clients)
                         {
-                            _clients.RemoveAll(c => c.ID == data.ID);
-                            _clients.Add(data);
+                            int known = _clients.FindIndex(c => c.ID == data.ID);
+                            if (known < 0) _clients.Add(data);
+                            else _clients[known] = data;
                         }
                         break;
                     }
