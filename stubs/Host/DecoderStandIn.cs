@@ -6,7 +6,6 @@ using System.Text;
 using JaltaVik.SerialManager;
 using LanmeTra;
 using PluginCore;
-using PluginCore.Managers;
 
 namespace Host
 {
@@ -19,18 +18,13 @@ namespace Host
         {
             if (e.Type == EventType.UIStarted)
             {
-                Dispatch("SerialEvent.ProtocolRegister", new ProtocolRegisterItem { ID = DecoderID, Caption = "Text decoder" });
+                MainForm.Dispatch("SerialEvent.ProtocolRegister", new ProtocolRegisterItem { ID = DecoderID, Caption = "Text decoder" });
                 return;
             }
             var de = e as DataEvent;
             var data = de?.Data as ProtocolBinaryData;
             if (data != null && de.Action == "SerialEvent.ProtocolContentDump" && data.ID == DecoderID)
-                Dispatch("SerialEvent.ProtocolContentDumpResponse", new ProtocolDump { PortName = data.PortName, Dump = Dump(data) });
-        }
-
-        static void Dispatch(string action, object data)
-        {
-            EventManager.DispatchEvent(null, new DataEvent(EventType.Command, action, data));
+                MainForm.Dispatch("SerialEvent.ProtocolContentDumpResponse", new ProtocolDump { PortName = data.PortName, Dump = Dump(data) });
         }
 
         /// <summary>

@@ -96,7 +96,7 @@ namespace Host
                 plugin.Dispose();
         }
 
-        static void Dispatch(string action, object data)
+        internal static void Dispatch(string action, object data)
         {
             EventManager.DispatchEvent(null, new DataEvent(EventType.Command, action, data));
         }
