@@ -49,6 +49,28 @@ namespace JaltaVik.Tests
                 Assert.InRange(fast, 35, 55);
             }
         }
+
+        [Fact]
+        public void StartAfterAStopThatOutlastedASlowTickTicksOnOneThread()
+        {
+            using (var timer = new HighPrecisionTimer(20))
+            {
+                var slowTick = new ManualResetEvent(false);
+                var threads = new HashSet<int>();
+                int calls = 0;
+                timer.Elapsed += (s, e) =>
+                {
+                    if (Interlocked.Increment(ref calls) == 1) { slowTick.Set(); Thread.Sleep(400); }
+                    else lock (threads) threads.Add(Thread.CurrentThread.ManagedThreadId);
+                };
+                timer.Start();
+                Assert.True(slowTick.WaitOne(2000));
+                timer.Stop();
+                timer.Start();
+                Thread.Sleep(600);
+                lock (threads) Assert.Single(threads);
+            }
+        }
     }
 
     public class StepRunnerTests

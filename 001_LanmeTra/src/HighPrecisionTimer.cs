@@ -105,6 +105,9 @@ namespace LanmeTra
         {
             lock (_startStopLock)
             {
+                // Stopping a timer that is not running releases nothing, so each timeEndPeriod(1)
+                // stays paired with a timeBeginPeriod(1).
+                if (!_running) return;
                 _running = false;
 
                 // 取消計時器，喚醒工作執行緒
@@ -119,7 +122,8 @@ namespace LanmeTra
                 // join 工作執行緒
                 if (_worker != null && _worker.IsAlive)
                 {
-                    // Waits at most 200 ms; the handle is closed below either way.
+                    // Waits at most 200 ms; the handle is closed below either way. A worker still in
+                    // a slow Elapsed handler ends at its next loop test, as it is no longer _worker.
                     try { _worker.Join(200); } catch { }
                     _worker = null;
                 }
@@ -154,7 +158,7 @@ namespace LanmeTra
             // The first tick comes one full period after Start, not immediately.
             long nextDueTicks = sw.ElapsedTicks + periodTicks;
 
-            while (_running)
+            while (_running && _worker == Thread.CurrentThread)
             {
                 // 偵測動態改期
                 int cur = _intervalMs;

@@ -36,7 +36,8 @@ namespace LanmeTra
                 // 若還有後續，安排下一個步驟
                 if (index < steps.Length)
                 {
-                    timer?.Change(gapMs, Timeout.Infinite);
+                    // A handle disposed while the step ran has cancelled the rest.
+                    try { timer?.Change(gapMs, Timeout.Infinite); } catch (ObjectDisposedException) { }
                 }
                 else
                 {
