@@ -18,6 +18,7 @@ namespace JaltaVik.Tests
         {
             public string Name { get; set; } = "new";
             public int Count { get; set; }
+            public object Tag { get; set; }
         }
 
         static Holder RoundTrip(Holder holder, out string xml)
@@ -62,6 +63,10 @@ namespace JaltaVik.Tests
                 Assert.Equal("servo", loaded.Name);
                 Assert.Equal(3, loaded.Count);
                 Assert.Equal("servo", XmlFile.Load<Project>(File.ReadAllBytes(path)).Name);
+
+                // A save that fails partway reports it and leaves the saved file as it was.
+                Assert.False(new Project { Name = "half", Tag = new Holder() }.Save(path));
+                Assert.Equal("servo", XmlFile.Load<Project>(path).Name);
 
                 File.WriteAllText(path, "<Project><Name>broken");
                 Assert.Equal("new", XmlFile.Load<Project>(path).Name);

@@ -52,6 +52,9 @@ namespace LanmeTra.Xml
 			reader.Read();
 			if (wasEmpty)
 				return;
+			// Skips whitespace, as at the end of each item, so an element holding only whitespace
+			// reads as empty.
+			reader.MoveToContent();
 			while (reader.NodeType != XmlNodeType.EndElement)
 			{
 				reader.ReadStartElement(_itemElementName);

@@ -10,13 +10,14 @@ namespace LanmeTra.Xml
 		/// <summary>
 		///   Saves the current object to disk using XML serialization.
 		/// </summary>
-		public void Save(string fileName)
+		/// <returns>false if the save failed; a failure while serializing leaves the file as it was</returns>
+		public bool Save(string fileName)
 		{
-			// Wrap everything in a try/catch statement so any error is ignored.
+			// Wrap everything in a try/catch statement so any error gives false.
 			try
 			{
-				// Open up the file.
-				using (var filestream = File.Create(fileName))
+				// Serialize in memory first, so a failure does not empty the file.
+				using (var stream = new MemoryStream())
 				{
 					// create xmlserialization namespaces to remove the default namespace declarations.
 					var ns = new XmlSerializerNamespaces();
@@ -25,13 +26,16 @@ namespace LanmeTra.Xml
 					ns.Add(string.Empty, string.Empty);
 					// Create a new XMLSerializer.
 					var sr = new XmlSerializer(GetType());
-					// Save to the file stream.
-					sr.Serialize(filestream, this, ns);
+					// Save to the memory stream, then write it to the file.
+					sr.Serialize(stream, this, ns);
+					File.WriteAllBytes(fileName, stream.ToArray());
 				}
+				return true;
 			}
 			catch (Exception)
 			{
-				// Ignore, it's best effort to save the file and failure shouldn't be fatal
+				// Not fatal: the caller learns of it from the result.
+				return false;
 			}
 		}
 

@@ -482,10 +482,12 @@ namespace JaltaVik.PwmAI.Console
             {
                 ServoParameter parameter = _servoParameterPad.GetLocalServoParameter();
                 _servoParameterProject.ParameterSet = parameter;
-                _servoParameterProject.Save(this.ProjectFileName);
-
-                _servoParameterPad.Save();
-                this.IsModified = false;
+                // A failed save leaves the project modified.
+                if (_servoParameterProject.Save(this.ProjectFileName))
+                {
+                    _servoParameterPad.Save();
+                    this.IsModified = false;
+                }
             }
 		}
 		
