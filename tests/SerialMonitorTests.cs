@@ -5,6 +5,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Be.Windows.Forms;
 using JaltaVik.SerialMonitor;
+using PluginCore;
+using PluginCore.Managers;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
@@ -65,6 +67,8 @@ namespace JaltaVik.Tests
             Assert.Single(_host.Documents);
             _host.WaitUntil(() => F<ComboBox>(view, "_cboDeviceList").Items.Count == 2);
             Assert.Equal(new[] { "COM2", "COM3" }, _host.Ui(() => F<ComboBox>(view, "_cboDeviceList").Items.Cast<string>().ToArray()));
+            // Another plug-in's request brings a device list for a port that has no monitor.
+            _host.Ui(() => EventManager.DispatchEvent(null, new DataEvent(EventType.Command, "SerialEvent.DeviceListRequest", "COM2")));
 
             _host.Ui(() => _host.Documents[0].Close());
             _host.WaitUntil(() => _host.Host.MdiChildren.Length == 0);

@@ -468,11 +468,12 @@ namespace JaltaVik.SerialMonitor
                             case "SerialEvent.DeviceList":
                                 {
                                     var deviceListData = de.Data as DeviceListData;
-                                    // A device list without a port name is ignored.
+                                    // A device list without a port name, or for a port that has no
+                                    // monitor view, is ignored.
                                     if (deviceListData.PortName != null)
                                     {
                                         var doc = this._serialMonitorViewManager.GetDocument(deviceListData.PortName);
-                                        doc.Client.SetDeviceList(deviceListData.DeviceList);
+                                        doc?.Client.SetDeviceList(deviceListData.DeviceList);
                                     }
                                     break;
                                 }
