@@ -30,12 +30,17 @@ namespace JaltaVik.Tests
 
         static T F<T>(object owner, string name) => HostFixture.Field<T>(owner, name);
 
-        PwmAIConsoleView OpenAndStart()
+        PwmAIConsoleView Open()
         {
             _host.ClickPortMenu("COM3", "PWM AI Console");
             _host.WaitUntil(() => _host.Document("COM3-PWM AI Console") != null);
             var doc = _host.Document("COM3-PWM AI Console");
-            var view = _host.Ui(() => (PwmAIConsoleView)doc.Controls[0]);
+            return _host.Ui(() => (PwmAIConsoleView)doc.Controls[0]);
+        }
+
+        PwmAIConsoleView OpenAndStart()
+        {
+            var view = Open();
             Click(view, "_btnStart");
             _host.WaitUntil(() => F<ToolStripButton>(view, "_btnStop").Enabled);
             return view;
@@ -48,6 +53,19 @@ namespace JaltaVik.Tests
 
         static void Raise(Control control, string handler, EventArgs e) =>
             typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { e });
+
+        static Button FindButton(Control parent, string text) =>
+            parent.Controls.Cast<Control>().Select(c => c is Button b && b.Text == text ? b : FindButton(c, text)).FirstOrDefault(b => b != null);
+
+        /// <summary>
+        /// Waits for the dialog with that title and clicks one of its buttons, as a user does.
+        /// </summary>
+        void Answer(string title, string button)
+        {
+            _host.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == title));
+            _host.Ui(() => FindButton(Application.OpenForms.Cast<Form>().Single(f => f.Text == title), button).PerformClick());
+            _host.WaitUntil(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == title));
+        }
 
         void Read(PwmAIConsoleView view)
         {
@@ -82,6 +100,27 @@ namespace JaltaVik.Tests
             Assert.Equal(2500, Field(view, "MaxPulseWidth").LocalValue);
             Assert.True(view.IsServoLinked);
             _host.Host.Ports.Servo.Type = ServoType.STANDARD_180;
+        }
+
+        [Fact]
+        public void AnOldServoIsNotLinkedAndTheMotionControlTakesTheDefaultRange()
+        {
+            var servo = _host.Host.Ports.Servo;
+            var block = servo.Block;
+            var old = ServoParameter.FromBytes(block);
+            old.Version = 0x0200;
+            servo.Write(Frame.Build(0x05, old.ToBytes()));
+            try
+            {
+                var view = OpenAndStart();
+                var motion = _host.Ui(() => F<ServoMotionControl>(view, "_servoMotionControl"));
+                Click(view, "_btnReadParameters");
+                _host.WaitUntil(() => F<ColorSlider.ColorSlider>(motion, "_trackBarPulse").Maximum == 2560);
+                Assert.False(_host.Ui(() => view.IsServoLinked));
+                // 1500 us is the middle of the default range.
+                Assert.Equal("0", _host.Ui(() => F<TextBox>(motion, "_txtAngle").Text));
+            }
+            finally { servo.Write(Frame.Build(0x05, block)); }
         }
 
         [Fact]
@@ -146,13 +185,32 @@ namespace JaltaVik.Tests
             Click(view, "_btnControlMode");
             _host.WaitUntil(() => motion.Enabled);
             _host.WaitUntil(() => _host.Host.Ports.Servo.CommandRunValue == 1500);
+            int pulses = 0;
+            motion.PulseChanged += (s, e) => pulses++;
             _host.Ui(() => F<RadioButton>(motion, "_rdoRawPosition").PerformClick());
+            // The pulse input that was left is not sent again.
+            Assert.Equal(0, pulses);
             Assert.Equal(ServoCommandMode.Position, _host.Ui(() => motion.CommandMode));
             _host.WaitUntil(() => _host.Host.Ports.Servo.CommandRunMode == ServoCommandMode.Position, 2000);
             Assert.Equal(2048, _host.Host.Ports.Servo.CommandRunValue);
             Assert.True(_host.Host.Ports.Servo.IsCommandMode);
             Click(view, "_btnControlMode");
             _host.WaitUntil(() => !motion.Enabled);
+        }
+
+        [Fact]
+        public void AModeSwitchSendsTheHeldCommandOnlyOnceCommandModeIsBackOn()
+        {
+            // The port stays closed, so the servo's replies are the ones given here.
+            var view = Open();
+            var sent = new List<byte>();
+            view.DataSent += (s, e) => sent.Add(e.Data[2]);
+            _host.Ui(() => { view.CommandRun(0, 1500); view.CommandRun(1, 2048); });
+            Assert.Equal(new byte[] { 0x07, 0x06 }, sent);
+            _host.Ui(() => view.ProcessRx(Frame.Build(0x06, 0)));
+            Assert.Equal(new byte[] { 0x07, 0x06, 0x06 }, sent);
+            _host.Ui(() => view.ProcessRx(Frame.Build(0x06, 0)));
+            Assert.Equal(new byte[] { 0x07, 0x06, 0x06, 0x07 }, sent);
         }
 
         [Fact]
@@ -192,21 +250,23 @@ namespace JaltaVik.Tests
         }
 
         [Fact]
-        public void ClosingAModifiedConsoleAsksAndCancelKeepsItOpen()
+        public void ClosingAModifiedConsoleAsksAndCancelOrACancelledSaveKeepsItOpen()
         {
             var view = OpenAndStart();
             _host.Ui(() => Field(view, "MinPulseWidth").Value = 900);
             var doc = _host.Document("COM3-PWM AI Console");
             _host.Host.BeginInvoke((Action)(() => doc.Close()));
-            _host.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Project modified"));
-            _host.Ui(() =>
-            {
-                var box = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Project modified");
-                box.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
-            });
-            _host.WaitUntil(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == "Project modified"));
+            Answer("Project modified", "Cancel");
             Assert.NotNull(_host.Document("COM3-PWM AI Console"));
             Assert.True(_host.Ui(() => view.IsModified));
+
+            // Yes on the unnamed project asks for a file; cancelling that saves nothing.
+            _host.Host.BeginInvoke((Action)(() => doc.Close()));
+            Answer("Project modified", "Yes");
+            Answer("Save Servo Project", "Cancel");
+            Assert.NotNull(_host.Document("COM3-PWM AI Console"));
+            Assert.True(_host.Ui(() => view.IsModified));
+            Assert.Equal(900, Field(view, "MinPulseWidth").Value);
         }
 
         [Fact]
@@ -275,6 +335,23 @@ namespace JaltaVik.Tests
             };
         }
 
+        /// <summary>
+        /// Opens the project in a new COM3 console, sets MaxAdc to 3700 and saves, then gives the
+        /// ADC limits shown and the ones saved.
+        /// </summary>
+        static string[] AdcLimits(Host.MainForm host, string project)
+        {
+            var view = HostProbe.Invoke<PwmAIConsoleView>(host, "COM3");
+            var fields = HostFixture.Field<Dictionary<string, IParameterInputer>>(HostFixture.Field<ServoParameterPad>(view, "_servoParameterPad"), "_parameterFields");
+            view.OpenProject(project);
+            string shown = fields["MinAdc"].LocalValue + "," + fields["MaxAdc"].LocalValue;
+            fields["MaxAdc"].Value = 3700;
+            view.SaveProject();
+            var saved = LanmeTra.Xml.XmlFile.Load<ServoParameterProject>(project).ParameterSet;
+            view.IsModified = false;
+            return new[] { shown, saved.MinAdc + "," + saved.MaxAdc };
+        }
+
         [Fact]
         public void SettingsAreKeptAcrossARestart()
         {
@@ -289,8 +366,17 @@ namespace JaltaVik.Tests
             Assert.Equal("8", HostProbe.Run("en_US", Console, null)[3]);
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pwmaiadvance.dat");
             File.WriteAllText(file, "");
-            try { Assert.Equal("10", HostProbe.Run("en_US", Console, null)[3]); }
-            finally { File.Delete(file); }
+            string project = Path.GetTempFileName();
+            var limits = new ServoParameterProject();
+            limits.ParameterSet.MinAdc = 300;
+            limits.ParameterSet.MaxAdc = 3800;
+            limits.Save(project);
+            try
+            {
+                Assert.Equal("10", HostProbe.Run("en_US", Console, null)[3]);
+                Assert.Equal(new[] { "300,3800", "300,3700" }, HostProbe.Run("en_US", AdcLimits, project));
+            }
+            finally { File.Delete(file); File.Delete(project); }
         }
 
         [Fact]

@@ -442,7 +442,8 @@ namespace JaltaVik.PwmAI.Console
 		
 		/// <summary>
 		/// Returns Yes when nothing is modified, so callers only need to stop on Cancel. Choosing
-		/// Yes saves before returning, and No discards.
+		/// Yes saves before returning, and No discards. A Yes whose save did not happen (its file
+		/// dialog cancelled) returns Cancel.
 		/// </summary>
 		public	DialogResult SaveModifiedProject()
 		{
@@ -453,7 +454,11 @@ namespace JaltaVik.PwmAI.Console
                                                     LZ("UI.ProjectModified"),
                                                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
                 if (result == DialogResult.Yes)
+                {
 			        this.SaveProject(isSaveAs: false);
+                    if (IsModified)
+                        result = DialogResult.Cancel;
+                }
             }
 
             return result;
@@ -1199,21 +1204,23 @@ namespace JaltaVik.PwmAI.Console
 
 		/// <summary>
 		/// One command-mode reply serves every pending mode step. Each of the three callbacks is
-		/// run if set and then cleared, so each one fires at most once per request.
+		/// run if set and then cleared, so each one fires at most once per request. The turn-on
+		/// step that the turn-off step sets waits for the reply to its own request.
 		/// </summary>
 		void _rx_ServoCommandModeResponsed(object sender, DataEventArgs<ServoCommandModeResponse> e)
 		{
             // 其实并不能简单的认为 设置命令行模式成功了, 该指令是为了轮流
             // 执行多条不同模式的命令行指令而使用的
+            Action<bool> afterTurnOnCommandMode = _afterTurnOnCommandMode;
+            _afterTurnOnCommandMode = null;
             if (_afterSetCommandMode != null)
                 _afterSetCommandMode(e.Data.IsOK);
             _afterSetCommandMode = null;
             if (_afterTurnOffCommandMode != null)
                 _afterTurnOffCommandMode(e.Data.IsOK);
             _afterTurnOffCommandMode = null;
-            if (_afterTurnOnCommandMode != null)
-                _afterTurnOnCommandMode(e.Data.IsOK);
-            _afterTurnOnCommandMode = null;
+            if (afterTurnOnCommandMode != null)
+                afterTurnOnCommandMode(e.Data.IsOK);
 		}
 
         #endregion

@@ -113,10 +113,20 @@ namespace JaltaVik.PwmAI.Console
         /// <param name="p"></param>
         public void SetServoParameter(ServoParameter p)
         {
-            // Parameters below version 0x0210 get fixed default limits. The stored limits and
-            // ratios are then left as they were.
+            // Parameters below version 0x0210 get fixed default limits, and the conversions take
+            // the same limits.
             if (p == null || p.Version < 0x0210)
             {
+                _maxPulse = 2560;
+                _minPulse = 440;
+                _centerPulse = 1500;
+                _maxAdc = 0x0EFD;
+                _minAdc = 0x0102;
+                _centerAdc = 2048;
+                _centerAdcOffset = 0;
+                UpdateAdcPerDegree();
+                UpdatePulsePerDegree();
+
                 _txtMaxPulse.Text = LZ("UI.NotAvailable");
                 _txtMinPulse.Text = LZ("UI.NotAvailable");
 
@@ -263,6 +273,8 @@ namespace JaltaVik.PwmAI.Console
         }
         private void _rdoRawPosition_CheckedChanged(object sender, EventArgs e)
         {
+            // Only the button being checked acts; the one being unchecked sends nothing.
+            if (!_rdoRawPosition.Checked) return;
             this.CommandMode = ServoCommandMode.Position;
 
             // Switching mode sends the current value at once, so the device follows the newly
@@ -275,6 +287,7 @@ namespace JaltaVik.PwmAI.Console
 
         private void _rdoPulseCommand_CheckedChanged(object sender, EventArgs e)
         {
+            if (!_rdoPulseCommand.Checked) return;
             this.CommandMode = ServoCommandMode.Puluse;
             this.OnPulseChanged(new DataEventArgs<int>(_trackBarPulse.Value));
             RefreshUI();

@@ -171,6 +171,8 @@ namespace JaltaVik.PwmAI.Console
                     _parameterFields["HoldBias"].LocalValue = p.HoldBias;
                     _parameterFields["DeadBand"].LocalValue = p.DeadBand;
                     _parameterFields["Resolution"].LocalValue = p.Resolution;
+                    _parameterFields["MaxAdc"].LocalValue = p.MaxAdc;
+                    _parameterFields["MinAdc"].LocalValue = p.MinAdc;
                 }
             }
         }
@@ -228,6 +230,8 @@ namespace JaltaVik.PwmAI.Console
                     _parameterFields["HoldBias"].RemoteValue = p.HoldBias;
                     _parameterFields["DeadBand"].RemoteValue = p.DeadBand;
                     _parameterFields["Resolution"].RemoteValue = p.Resolution;
+                    _parameterFields["MaxAdc"].RemoteValue = p.MaxAdc;
+                    _parameterFields["MinAdc"].RemoteValue = p.MinAdc;
                 }
 
             }
@@ -276,6 +280,8 @@ namespace JaltaVik.PwmAI.Console
                 p.HoldBias = (UInt16)_parameterFields["HoldBias"].Value;
                 p.DeadBand = (Byte)_parameterFields["DeadBand"].Value;
                 p.Resolution = (Byte)_parameterFields["Resolution"].Value;
+                p.MaxAdc = (UInt16)_parameterFields["MaxAdc"].Value;
+                p.MinAdc = (UInt16)_parameterFields["MinAdc"].Value;
 
             }
             return p;
