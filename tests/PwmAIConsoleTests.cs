@@ -242,6 +242,15 @@ namespace JaltaVik.Tests
         {
             var view = OpenAndStart();
             Read(view);
+            // Yes on the modified unnamed project asks for a file; cancelling that keeps the edit.
+            _host.Ui(() => Field(view, "MinPulseWidth").Value = 900);
+            _host.Host.BeginInvoke((Action)(() => F<ToolStripItem>(view, "_btnNewProject").PerformClick()));
+            Answer("Project modified", "Yes");
+            Answer("Save Servo Project", "Cancel");
+            Assert.Equal(900, Field(view, "MinPulseWidth").Value);
+            Assert.True(_host.Ui(() => view.IsModified));
+            Click(view, "_btnRestoreValues");
+
             _host.Ui(() => Field(view, "MinPulseWidth").LocalValue = 900);
             Click(view, "_btnNewProject");
             _host.WaitUntil(() => Field(view, "MinPulseWidth").LocalValue == 500);
@@ -250,23 +259,21 @@ namespace JaltaVik.Tests
         }
 
         [Fact]
-        public void ClosingAModifiedConsoleAsksAndCancelOrACancelledSaveKeepsItOpen()
+        public void ClosingAModifiedConsoleAsksAndCancelKeepsItOpen()
         {
             var view = OpenAndStart();
             _host.Ui(() => Field(view, "MinPulseWidth").Value = 900);
             var doc = _host.Document("COM3-PWM AI Console");
             _host.Host.BeginInvoke((Action)(() => doc.Close()));
-            Answer("Project modified", "Cancel");
+            _host.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Project modified"));
+            _host.Ui(() =>
+            {
+                var box = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Project modified");
+                box.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+            });
+            _host.WaitUntil(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == "Project modified"));
             Assert.NotNull(_host.Document("COM3-PWM AI Console"));
             Assert.True(_host.Ui(() => view.IsModified));
-
-            // Yes on the unnamed project asks for a file; cancelling that saves nothing.
-            _host.Host.BeginInvoke((Action)(() => doc.Close()));
-            Answer("Project modified", "Yes");
-            Answer("Save Servo Project", "Cancel");
-            Assert.NotNull(_host.Document("COM3-PWM AI Console"));
-            Assert.True(_host.Ui(() => view.IsModified));
-            Assert.Equal(900, Field(view, "MinPulseWidth").Value);
         }
 
         [Fact]
