@@ -54,16 +54,13 @@ namespace JaltaVik.Tests
         static void Raise(Control control, string handler, EventArgs e) =>
             typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { e });
 
-        static Button FindButton(Control parent, string text) =>
-            parent.Controls.Cast<Control>().Select(c => c is Button b && b.Text == text ? b : FindButton(c, text)).FirstOrDefault(b => b != null);
-
         /// <summary>
         /// Waits for the dialog with that title and clicks one of its buttons, as a user does.
         /// </summary>
         void Answer(string title, string button)
         {
             _host.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == title));
-            _host.Ui(() => FindButton(Application.OpenForms.Cast<Form>().Single(f => f.Text == title), button).PerformClick());
+            _host.Ui(() => Application.OpenForms.Cast<Form>().Single(f => f.Text == title).Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
             _host.WaitUntil(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == title));
         }
 
@@ -265,13 +262,7 @@ namespace JaltaVik.Tests
             _host.Ui(() => Field(view, "MinPulseWidth").Value = 900);
             var doc = _host.Document("COM3-PWM AI Console");
             _host.Host.BeginInvoke((Action)(() => doc.Close()));
-            _host.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Project modified"));
-            _host.Ui(() =>
-            {
-                var box = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Project modified");
-                box.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
-            });
-            _host.WaitUntil(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == "Project modified"));
+            Answer("Project modified", "Cancel");
             Assert.NotNull(_host.Document("COM3-PWM AI Console"));
             Assert.True(_host.Ui(() => view.IsModified));
         }
